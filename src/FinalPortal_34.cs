@@ -1,0 +1,161 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Ends the level when a bullet enters the portal: scores the run by elapsed time, shows stars and
+/// the win panel, and saves progress for level 34.
+/// </summary>
+public class FinalPortal_34 : MonoBehaviour
+{
+    public float timeDestroy;
+    public GameObject _explosion;
+    public GameObject crystal;
+    public GameObject _panelWinner;
+    public Text _score;
+    private int scor;
+    public GameObject _sphere;
+    private int _counter;
+    private int _time;
+    public static int _scoreSocNet;
+    public GameObject[] _star;
+    private int t;
+    private int sc;
+    private bool cryst;
+    private bool doTimer = true;
+    private int _n = 6;
+    private int i = 1000;
+
+    void Start()
+    {
+        _explosion.SetActive(false);
+        StartCoroutine(RunTimer());
+        scor = 0;
+        t = 0;
+        // A crystal collected on an earlier win stays hidden on replays.
+        if (PlayerPrefs.GetInt("Crystal_34") == 1)
+        {
+            crystal.SetActive(false);
+        }
+    }
+
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.CompareTag("Bullet"))
+        {
+            _explosion.SetActive(true);
+            _sphere.SetActive(false);
+            StartCoroutine(WaitForMe());
+
+            Hit.timeS = 1;
+            // Equals 3000 - scor, so it loses 100 points every 6 seconds. At 0 s it is 3000, and
+            // at 30 s (scor 500) it is 2500.
+            int v = (2900 - (scor - 100));
+            // The score goes below zero once scor passes 3000, after about 186 s. It is then shown
+            // as 10.
+            if (v < 0)
+            {
+                v = 10;
+            }
+            _scoreSocNet = v;
+            _score.text = v.ToString();
+            // A missing key reads as 0, so the first positive score is always saved. After that,
+            // only a better score replaces it.
+            if (PlayerPrefs.GetInt("Score_34") < v)
+            {
+                PlayerPrefs.SetInt("Score_34", v);
+            }
+
+            // Exactly one branch runs. sc ≤ 3 means under 24 s, 4 to 7 means 24 to 47 s, and 8 or
+            // more means 48 s or longer.
+            if (sc <= 3)
+            {
+                _star[0].SetActive(true);
+                _star[1].SetActive(true);
+                _star[2].SetActive(true);
+
+                // Keeps the best star count, so a slower replay never lowers it.
+                if (3 > PlayerPrefs.GetInt("Star34"))
+                {
+                    PlayerPrefs.SetInt("Star34", 3);
+                }
+
+                // Unlocks level 35 but never moves the saved level back.
+                if (PlayerPrefs.GetInt("LevelSave") < 35)
+                {
+                    PlayerPrefs.SetInt("LevelSave", 35);
+                }
+            }
+
+            if (sc >= 4 && sc <= 7)
+            {
+                _star[0].SetActive(true);
+                _star[1].SetActive(true);
+
+                if (2 > PlayerPrefs.GetInt("Star34"))
+                {
+                    PlayerPrefs.SetInt("Star34", 2);
+                }
+
+                if (PlayerPrefs.GetInt("LevelSave") < 35)
+                {
+                    PlayerPrefs.SetInt("LevelSave", 35);
+                }
+            }
+
+            if (sc >= 8)
+            {
+                _star[0].SetActive(true);
+                if (1 > PlayerPrefs.GetInt("Star34"))
+                {
+                    PlayerPrefs.SetInt("Star34", 1);
+                }
+
+                if (PlayerPrefs.GetInt("LevelSave") < 35)
+                {
+                    PlayerPrefs.SetInt("LevelSave", 35);
+                }
+            }
+        }
+    }
+
+    private IEnumerator WaitForMe()
+    {
+        yield return new WaitForSeconds(timeDestroy);
+        _panelWinner.SetActive(true);
+        // Setting timeScale to 0 also stops RunTimer's scaled WaitForSeconds, so scoring stops
+        // counting.
+        Time.timeScale = 0;
+        Button._soundBack = true;
+        // The crystal is saved only after the win panel has appeared.
+        cryst = true;
+    }
+
+    private IEnumerator RunTimer()
+    {
+        while (doTimer)
+        {
+            yield return new WaitForSeconds(1f);
+            _counter += 1;
+            _time += 1;
+
+            // Every _n (6) seconds, sc goes up by one and 100 points are taken off the score.
+            if (_counter >= _n)
+            {
+                sc += 1;
+                _counter = 0;
+                scor = scor + 100;
+            }
+        }
+    }
+
+    void Update()
+    {
+        if (Crystal._crystalOff == 1 && cryst)
+        {
+            PlayerPrefs.SetInt("Crystal_34", 1);
+            // Clears the shared flag so the pickup is recorded only once.
+            Crystal._crystalOff = 0;
+        }
+    }
+}

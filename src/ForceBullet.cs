@@ -1,0 +1,239 @@
+using UnityEngine;
+
+/// <summary>
+/// Static i gates portal jumps. A jump sets it false, and leaving any portal trigger sets it true.
+/// This stops the landing portal from sending the ball straight back.
+/// </summary>
+public class ForceBullet : MonoBehaviour {
+	public float _force;
+	private Rigidbody rb;
+	private Transform myTransform;
+	private GameObject obj;
+
+	public static bool i = true;
+	private int x;
+	private Vector3 _vectorOP;
+	private Vector3 _vectorOP1;
+
+	public GameObject _shadow;
+
+	public GameObject _particle;
+	public GameObject _particle1;
+	public Vector3 _vectorParticle;
+	/// <summary>
+	/// Static and never reset to 0 here; ForceField reads it to follow or freeze.
+	/// </summary>
+	public static int _par;
+	public AudioSource _zamykanie;
+
+	//checker
+	private int walls;
+
+	void Awake ()
+	{
+		rb = GetComponent<Rigidbody> ();
+		myTransform = transform;
+	}
+
+	void Start () {
+		rb.AddForce (RaycastTouch._vectorFire * _force);
+	}
+
+	//Sctipt for particle when we have a collision
+	void OnCollisionEnter(Collision col) {
+		if (col.gameObject.CompareTag ("Field")) {
+			_particle.SetActive (true);
+			_vectorParticle = myTransform.position;
+			_par = 1;
+			_zamykanie.Play ();
+			walls = 0;
+		}
+		if (col.gameObject.CompareTag ("FieldRed")) {
+			_particle1.SetActive (true);
+			_vectorParticle = myTransform.position;
+			_par = 1;
+			_zamykanie.Play ();
+			walls = 0;
+		}
+		//Logc for score
+		if (col.gameObject.CompareTag ("WallForward")) {
+			walls = 1;
+		}
+		if (col.gameObject.CompareTag ("WallRight")) {
+			walls = 1;
+		}
+		if (col.gameObject.CompareTag ("WallBack")) {
+			walls = 1;
+		}
+		if (col.gameObject.CompareTag ("WallLeft")) {
+			walls = 1;
+		}
+	}
+
+	//Logic for our final portals
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.CompareTag ("FinalPortal")) {	
+			gameObject.SetActive (false);
+			_shadow.SetActive (false);
+
+			//Logic for score of Walls
+			if (walls == 1) {
+				int _walls = PlayerPrefs.GetInt ("Walls") + 1;
+				PlayerPrefs.SetInt ("Walls", _walls);
+			}
+
+			// Reported only when the total equals 5 or 10 exactly, so each is sent once as the
+			// count passes it. Going from 4 to 5 reports.
+			if (PlayerPrefs.GetInt ("Walls") == 5) {
+				Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_WALLS_5", 100.0f, (bool success) => {
+					// handle success or failure
+				});
+			}
+			if (PlayerPrefs.GetInt ("Walls") == 10) {
+				Social.ReportProgress ("YOUR_ACHIEVEMENT_ID_WALLS_10", 100.0f, (bool success) => {
+					// handle success or failure
+				});
+			}
+		}
+
+		// The partner portal is found by tag, so each portal tag must be on one object in the
+		// scene. The ball is pushed with force 900 along the partner's forward axis.
+		if (col.CompareTag ("OnePortal") && i == true) {
+			var ob = GameObject.FindGameObjectWithTag ("OnePortal1");
+			_vectorOP1 = ob.transform.position;
+			myTransform.position = _vectorOP1;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob.transform.forward * 900);
+			}
+			walls = 0;
+			i = false;
+		}
+		if (col.CompareTag ("OnePortal1") && i == true) {
+			var ob1 = GameObject.FindGameObjectWithTag ("OnePortal");
+			_vectorOP = ob1.transform.position;
+			myTransform.position = _vectorOP;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob1.transform.forward * 900);
+			}
+			i = false;
+			walls = 0;
+		}
+		if (col.CompareTag ("TwoPortal") && i == true) {
+			var obj = GameObject.FindGameObjectWithTag ("TwoPortal1");
+			var vectorTP = obj.transform.position;
+			myTransform.position = vectorTP;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (obj.transform.forward * 900);
+			}
+			walls = 0;
+			i = false;
+		}
+		if (col.CompareTag ("TwoPortal1") && i == true) {
+			var ob = GameObject.FindGameObjectWithTag ("TwoPortal");
+			var vector = ob.transform.position;
+			myTransform.position = vector;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob.transform.forward * 900);
+			}
+			walls = 0;
+			i = false;
+		}
+		if (col.CompareTag ("ThreePortal") && i == true) {
+			var ob1 = GameObject.FindGameObjectWithTag ("ThreePortal1");
+			var vector1 = ob1.transform.position;
+			myTransform.position = vector1;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob1.transform.forward * 900);
+			}
+			walls = 0;
+			i = false;
+		}
+		if (col.CompareTag ("ThreePortal1") && i == true) {
+			var ob1 = GameObject.FindGameObjectWithTag ("ThreePortal");
+			var vector1 = ob1.transform.position;
+			myTransform.position = vector1;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob1.transform.forward * 900);
+			}
+			walls = 0;
+			i = false;
+		}
+		// Unlike the other pairs, these two leave walls unchanged, so a wall hit before the jump
+		// still counts.
+		if (col.CompareTag ("FourPortal") && i == true) {
+			var ob1 = GameObject.FindGameObjectWithTag ("FourPortal1");
+			var vector1 = ob1.transform.position;
+			myTransform.position = vector1;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob1.transform.forward * 900);
+			}
+			i = false;
+		}
+		if (col.CompareTag ("FourPortal1") && i == true) {
+			var ob1 = GameObject.FindGameObjectWithTag ("FourPortal");
+			var vector = ob1.transform.position;
+			myTransform.position = vector;
+			rb.isKinematic = true;
+			
+			if (rb.isKinematic == true) {
+				rb.isKinematic = false;
+				rb.AddForce (ob1.transform.forward * 900);
+			}
+			i = false;
+		}
+
+		//Logic for Particle
+		if (col.gameObject.CompareTag ("Field")) {
+			_par = 1;
+			_particle.SetActive (true);
+			_vectorParticle = myTransform.position;
+			_zamykanie.Play ();
+			walls = 0;
+		}
+		if (col.gameObject.CompareTag ("FieldRed")) {
+			_par = 1;
+			_particle1.SetActive (true);
+			_vectorParticle = myTransform.position;
+			_zamykanie.Play ();
+			walls = 0;
+		}
+	}
+
+	void OnTriggerExit (Collider col)
+	{
+		// The ball lands inside the partner trigger, so jumps stay blocked until it leaves that
+		// one.
+		if (col.CompareTag ("OnePortal") || col.CompareTag ("OnePortal1") || col.CompareTag ("TwoPortal") || 
+			col.CompareTag ("TwoPortal1") || col.CompareTag ("ThreePortal") || col.CompareTag ("ThreePortal1") ||
+			col.CompareTag ("FourPortal") || col.CompareTag ("FourPortal1")) {
+			i = true;
+			print ("exit ");
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
