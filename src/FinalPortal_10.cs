@@ -61,7 +61,7 @@ public class FinalPortal_10 : MonoBehaviour {
             {
                 xz = 10;
             }
-            _scoreSocNet = xz;
+            FinalPortal._scoreSocNet = xz;
             _score.text = xz.ToString();
             // Only a better score replaces the stored best.
             if (PlayerPrefs.GetInt("Score_10") < xz)

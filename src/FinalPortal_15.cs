@@ -56,7 +56,7 @@ public class FinalPortal_15 : MonoBehaviour {
 				score = 10;
 			}
 
-			_scoreSocNet = score;
+			FinalPortal._scoreSocNet = score;
 			_score.text = score.ToString ();
 			// Saved only when better than the stored best.
 			if (PlayerPrefs.GetInt ("Score_15") < score) {

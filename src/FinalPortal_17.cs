@@ -67,7 +67,7 @@ public class FinalPortal_17 : MonoBehaviour
             s = 10; 
          }
 
-         _scoreSocNet = s;
+         FinalPortal._scoreSocNet = s;
 
          _score.text = s.ToString();
          

@@ -69,7 +69,7 @@ public class FinalPortal_18 : MonoBehaviour
             s = 10;
          }
 
-         _scoreSocNet = s;
+         FinalPortal._scoreSocNet = s;
 
          _score.text = s.ToString();
          

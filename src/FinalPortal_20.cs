@@ -73,7 +73,7 @@ public class FinalPortal_20 : MonoBehaviour
             s = 10; 
          }
 
-         _scoreSocNet = s;
+         FinalPortal._scoreSocNet = s;
 
          _score.text = s.ToString();
       

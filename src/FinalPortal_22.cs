@@ -68,7 +68,7 @@ public class FinalPortal_22 : MonoBehaviour
             s = 10; 
          }
 
-         _scoreSocNet = s;
+         FinalPortal._scoreSocNet = s;
 
          _score.text = s.ToString();
          

@@ -63,7 +63,7 @@ public class FinalPortal_30 : MonoBehaviour {
 			{
 				_scoreP= 10;
 			}
-			_scoreSocNet =_scoreP; 
+			FinalPortal._scoreSocNet =_scoreP; 
 			_score.text = _scoreP.ToString();
 			
 				// Saved values only ever rise, so a slower replay keeps the earlier best.

@@ -57,7 +57,7 @@ public class FinalPortal_36 : MonoBehaviour
             {
                 v = 10;
             }
-            _scoreSocNet = v;
+            FinalPortal._scoreSocNet = v;
             _score.text = v.ToString();
             // A missing key reads as 0, so the first positive score is always saved. After that,
             // only a better score replaces it.

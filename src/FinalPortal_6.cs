@@ -55,7 +55,7 @@ public class FinalPortal_6 : MonoBehaviour {
             {
                 xz = 10;
             }
-            _scoreSocNet = xz;
+            FinalPortal._scoreSocNet = xz;
             _score.text = xz.ToString();
             // Only a better score replaces the stored best.
             if (PlayerPrefs.GetInt("Score_6") < xz)

@@ -60,7 +60,7 @@ public class FinalPortal_8 : MonoBehaviour
                 _score1 = 10;
             }
 
-            FinalPortal_8._scoreSocNet = _score1;
+            FinalPortal._scoreSocNet = _score1;
             _score.text = "" + _score1;
 
             // Keeps the best score only; a lower replay score never overwrites it.

@@ -59,7 +59,7 @@ public class FinalPortal_9 : MonoBehaviour
                 _score1 = 10;
             }
 
-            FinalPortal_9._scoreSocNet = _score1;
+            FinalPortal._scoreSocNet = _score1;
             _score.text = "" + _score1;
 
             // Keeps the best score only.

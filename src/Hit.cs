@@ -205,6 +205,40 @@ public class Hit : MonoBehaviour {
         }
 	}
 
+	// The portal panels' buttons: the next taps place that pair instead of firing the bullet.
+	public void OnePortal ()
+	{
+		_oneP = true;
+		notBullet = false;
+		PlayerPrefs.SetInt ("TapPortal", 1);
+	}
+
+	public void TwoPortal ()
+	{
+		_twoP = true;
+		notBullet = false;
+		PlayerPrefs.SetInt ("TapPortal", 1);
+	}
+
+	public void ThreePortal ()
+	{
+		_threeP = true;
+		notBullet = false;
+		PlayerPrefs.SetInt ("TapPortal", 1);
+	}
+
+	// The bullet button: back to firing while the bullet has not been fired.
+	public void Bullet ()
+	{
+		if (i == 0) {
+			notBullet = true;
+			_oneP = false;
+			_twoP = false;
+			_threeP = false;
+		}
+		PlayerPrefs.SetInt ("TapBullet", 1);
+	}
+
 	void Update ()
 	{
 		// Clearing this here, not in Fire, still blocks a second bullet because Fire's own check

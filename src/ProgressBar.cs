@@ -66,7 +66,7 @@ public class ProgressBar : MonoBehaviour
 	private void Start()
 	{
 		// Must run before any ZPlayerPrefs read below, since crystal counts are stored through it.
-		ZPlayerPrefs.Initialize("YOUR_PASSWORD", "YOUR_SALT");
+		ZPlayerPrefs.Initialize("YOUR_PREFS_PASSWORD", "YOUR_PREFS_SALT");
 
 		_totalCrystal.text = ZPlayerPrefs.GetInt("Crystal").ToString();
 		_totalCrystal2.text = ZPlayerPrefs.GetInt("Crystal").ToString();

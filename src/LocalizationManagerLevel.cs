@@ -1,0 +1,5 @@
+/// <summary>
+/// The same manager under the name the level scenes use.
+/// </summary>
+public class LocalizationManagerLevel : LocalizationManager {
+}
