@@ -20,14 +20,16 @@ namespace UnityEngine
 			GameObject from = (GameObject)original, copy = new GameObject (from.name + "(Clone)") { tag = from.tag };
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			copy._active = from._active;
+			copy._active = false;
 			foreach (Component c in from._components) {
 				if (c is Transform) continue;
 				Component n = copy.Add (c.GetType ());
 				for (System.Type t = c.GetType (); t != typeof (Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						f.SetValue (n, f.GetValue (c));
+				if (n is MonoBehaviour b) b._awake = b._started = false;
 			}
+			copy._active = from._active;
 			copy.Wake ();
 			return copy;
 		}
