@@ -75,6 +75,26 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void PortalPartsReactToTheBullet ()
+	{
+		Start (2);
+		Run ("tap 400 200");
+		ForceBullet.i = false;
+		Run ("enter Bullet EnterActive");
+		Assert.True (Shown ("EnterActive._explosion"));
+		Assert.False (Get<BoxCollider> ("EnterActive").enabled);
+		Run ("wait 0.5");
+		Assert.False (Shown ("EnterActive._explosion"));
+		Assert.True (ForceBullet.i);
+		Get<PortalExit> ("PortalExit")._destroyTime = 1;
+		Run ("exit Bullet PortalEnter");
+		Assert.Contains (Engine.objects, o => o.name == "PortalExit.bulletUp(Clone)");
+		Run ("enter PortalField ParentChildren");
+		Find ("ParentChildren").transform.position = new Vector3 (0, 4, 0);
+		Assert.Equal (new Vector3 (0, 4, 0), Find ("PortalField").transform.position);
+	}
+
+	[Fact]
 	public void LevelOneIsWonFromTheMenu ()
 	{
 		Start (1);
