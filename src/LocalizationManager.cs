@@ -9,6 +9,7 @@ public class LocalizationManager : MonoBehaviour {
 	public static LocalizationManager instance;
 
 	Dictionary<string, string> _words = new Dictionary<string, string> ();
+	string _lang;
 
 	void Awake ()
 	{
@@ -17,6 +18,11 @@ public class LocalizationManager : MonoBehaviour {
 
 	public void SetLang (string lang)
 	{
+		// MenuLang sets the language every frame after a language button; the file is read once.
+		if (lang == _lang) {
+			return;
+		}
+		_lang = lang;
 		_words.Clear ();
 		foreach (string line in Resources.Load<TextAsset> (lang).text.Split ('\n')) {
 			int eq = line.IndexOf ('=');
