@@ -134,7 +134,6 @@ public static class Host
 
 	static void Build (int scene)
 	{
-		_scripts.Clear ();
 		if (scene == 1) {
 			Menu ();
 		} else if (scene % 2 == 0 && scene <= 2 * Entries) {
@@ -253,7 +252,7 @@ public static class Host
 	/// </summary>
 	static void Fill ()
 	{
-		foreach (MonoBehaviour script in _scripts.ToArray ()) {
+		foreach (MonoBehaviour script in _scripts) {
 			foreach (FieldInfo f in script.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)) {
 				Type t = f.FieldType.IsArray ? f.FieldType.GetElementType () : f.FieldType;
 				if (Array.IndexOf (Held, t) < 0) continue;
