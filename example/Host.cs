@@ -179,7 +179,10 @@ public static class Host
 		MonoBehaviour goalScript = goal.GetComponent<MonoBehaviour> ();
 		goalScript.GetType ().GetField ("crystal").SetValue (goalScript, crystal);
 		crystal.GetComponent<Crystal> ()._crys = crystal;
-		Make<Button> ("Button")._camera = camera;
+		Button button = Make<Button> ("Button");
+		button._camera = camera;
+		// Skipping the level saves the "LevelSave" that winning it saves.
+		button._skipCloseLevel = n + 1;
 		Make ("AnButton", "Untagged", typeof (Animator), typeof (AnButton));
 		Make ("CanvasBlurLevel", "Untagged", typeof (Canvas), typeof (CanvasBlurLevel));
 		// The rate panel and its labels belong to the first level, the first launch.

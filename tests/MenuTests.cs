@@ -99,6 +99,7 @@ public class MenuTests : Play
 		Run ("click Button MinusStar", "click AnButton CloseMenu");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Equal ("27", Label ("ProgressBar._totalCrystal"));
+		Assert.True (Shown ("ClosedLevels._level[0]"));
 	}
 
 	[Fact]
