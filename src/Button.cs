@@ -320,7 +320,7 @@ public class Button : MonoBehaviour {
 				"&picture=" + WWW.EscapeURL (imageUrl) +
 				"&name=" + WWW.EscapeURL (_name) +
 			    "&caption=" + WWW.EscapeURL (caption) +
-			    "&description=" + description + FinalPortal._scoreSocNet + " points" +
+			    "&description=" + WWW.EscapeURL (description + FinalPortal._scoreSocNet + " points") +
 			    "&redirect_uri=" + WWW.EscapeURL (redirectUri));
 		}
 		if (PlayerPrefs.GetInt ("Localization") == 1) {
@@ -330,7 +330,7 @@ public class Button : MonoBehaviour {
 				"&picture=" + WWW.EscapeURL (imageUrl) +
 				"&name=" + WWW.EscapeURL (_name) +
 				"&caption=" + WWW.EscapeURL (captionRus) +
-				"&description=" + descriptionRus + FinalPortal._scoreSocNet + " очками" +
+				"&description=" + WWW.EscapeURL (descriptionRus + FinalPortal._scoreSocNet + " очками") +
 				"&redirect_uri=" + WWW.EscapeURL (redirectUri));
 		}
 		if (PlayerPrefs.GetInt ("Localization") == 2) {
@@ -340,7 +340,7 @@ public class Button : MonoBehaviour {
 				"&picture=" + WWW.EscapeURL (imageUrl) +
 				"&name=" + WWW.EscapeURL (_name) +
 				"&caption=" + WWW.EscapeURL (captionSpa) +
-				"&description=" + descriptionSpa + FinalPortal._scoreSocNet + " puntos" +
+				"&description=" + WWW.EscapeURL (descriptionSpa + FinalPortal._scoreSocNet + " puntos") +
 				"&redirect_uri=" + WWW.EscapeURL (redirectUri));
 		}
 	}
@@ -389,9 +389,11 @@ public class Button : MonoBehaviour {
 			_skipButton.SetActive (true);
 			oi = 1;
 		}
+	}
 
-		// CanvasBlurLevel also reads _levelBlur, so script update order decides whether it sees
-		// false before this sets it back to true.
+	// Runs after every Update, so CanvasBlurLevel sees false before this sets it back to true.
+	void LateUpdate ()
+	{
 		if (_levelBlur == false) {
 			_blurCamera.enabled = false;
 			_levelBlur = true;

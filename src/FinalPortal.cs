@@ -52,7 +52,7 @@ public class FinalPortal : MonoBehaviour {
             int x = 2900;
 
             int xz = x - (scor - 100);
-            if (xz < 0)
+            if (xz <= 0)
             {
                 xz = 10;
             }
@@ -97,8 +97,8 @@ public class FinalPortal : MonoBehaviour {
                     PlayerPrefs.SetInt("LevelSave", 2);
                 }
             }
-            // sc >= 7 means 42 seconds or more and earns one star.
-            if (sc >= 7)
+            // sc >= 8 means 48 seconds or more and earns one star.
+            if (sc >= 8)
             {
                 _star[0].SetActive(true);
                 if (1 > PlayerPrefs.GetInt("Star1"))

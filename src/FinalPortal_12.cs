@@ -51,8 +51,8 @@ public class FinalPortal_12 : MonoBehaviour {
 			// (300 - 100) = 2700.
 			var score = (2900 - (scor - 100));
 
-			// Past about 3 minutes the score would go negative, so it is floored at 10.
-			if (score < 0) {
+			// From 3 minutes on the score would be 0 or below, so it is floored at 10.
+			if (score <= 0) {
 				score = 10;
 			}
 

@@ -67,8 +67,8 @@ public class FinalPortal_20 : MonoBehaviour
          // 2500.
          var s = 2900 - (scor - 100);
 
-         // scor passes 3000 only after 31 steps (186 s). From then on the score is fixed at 10.
-         if(s < 0)
+         // scor reaches 3000 after 30 steps (180 s). From then on the score is fixed at 10.
+         if(s <= 0)
          {
             s = 10; 
          }

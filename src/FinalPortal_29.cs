@@ -55,9 +55,9 @@ public class FinalPortal_29 : MonoBehaviour {
 			// This equals 3000 minus scor. For example, after 60 s scor is 1000, so the score is
 			// 2000.
 			int _scoreP = 2900 - (scor - 100);
-			// This only happens once scor passes 3000, at 31 six-second steps (186 s). The result
+			// This only happens once scor reaches 3000, at 30 six-second steps (180 s). The result
 			// is then floored at 10.
-			if(_scoreP < 0)
+			if(_scoreP <= 0)
 			{
 				_scoreP= 10;
 			}

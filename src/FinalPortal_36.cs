@@ -51,9 +51,8 @@ public class FinalPortal_36 : MonoBehaviour
             // Equals 3000 - scor, so it loses 100 points every 6 seconds. At 0 s it is 3000, and
             // at 30 s it is 2500.
             int v = (2900 - (scor - 100));
-            // The score goes below zero once scor passes 3000, after about 186 s. It is then shown
-            // as 10.
-            if (v < 0)
+            // The score reaches zero once scor reaches 3000, after 180 s. It is then shown as 10.
+            if (v <= 0)
             {
                 v = 10;
             }

@@ -51,7 +51,7 @@ public class FinalPortal_7 : MonoBehaviour {
             // xz = 3000 - scor. scor rises by 100 every 6 seconds, so a 13-second run has scor 200
             // and scores 2800.
             int xz = x - (scor - 100);
-            if (xz < 0)
+            if (xz <= 0)
             {
                 xz = 10;
             }

@@ -53,9 +53,8 @@ public class FinalPortal_8 : MonoBehaviour
             // and after 12 seconds (scor 200) it scores 2800.
             int _score1 = (2900 - (scor - 100));
 
-            // Only a negative result, reached after 31 steps, drops to a floor of 10; zero is
-            // kept.
-            if (_score1 < 0)
+            // A result of zero or below, reached after 30 steps, drops to a floor of 10.
+            if (_score1 <= 0)
             {
                 _score1 = 10;
             }

@@ -53,8 +53,8 @@ public class FinalPortal_9 : MonoBehaviour
             // e.g. 2800 after 12 seconds.
             int _score1 = (2900 - (scor - 100));
 
-            // Only a negative result is replaced by 10; zero is kept.
-            if (_score1 < 0)
+            // A result of zero or below is replaced by 10.
+            if (_score1 <= 0)
             {
                 _score1 = 10;
             }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Static i gates portal jumps. A jump sets it false, and leaving any portal trigger sets it true.
-/// This stops the landing portal from sending the ball straight back.
+/// Static i gates portal jumps. A jump sets it false, and leaving a portal trigger other than the
+/// one it jumped from sets it true. This stops the landing portal from sending the ball straight back.
 /// </summary>
 public class ForceBullet : MonoBehaviour {
 	public float _force;
@@ -73,6 +73,8 @@ public class ForceBullet : MonoBehaviour {
 	//Logic for our final portals
 	void OnTriggerEnter (Collider col)
 	{
+		// The trigger a jump starts from, whose exit must not reopen the lock.
+		if (i == true) obj = col.gameObject;
 		if (col.CompareTag ("FinalPortal")) {	
 			gameObject.SetActive (false);
 			_shadow.SetActive (false);
@@ -225,9 +227,9 @@ public class ForceBullet : MonoBehaviour {
 	{
 		// The ball lands inside the partner trigger, so jumps stay blocked until it leaves that
 		// one.
-		if (col.CompareTag ("OnePortal") || col.CompareTag ("OnePortal1") || col.CompareTag ("TwoPortal") || 
+		if ((col.CompareTag ("OnePortal") || col.CompareTag ("OnePortal1") || col.CompareTag ("TwoPortal") || 
 			col.CompareTag ("TwoPortal1") || col.CompareTag ("ThreePortal") || col.CompareTag ("ThreePortal1") ||
-			col.CompareTag ("FourPortal") || col.CompareTag ("FourPortal1")) {
+			col.CompareTag ("FourPortal") || col.CompareTag ("FourPortal1")) && col.gameObject != obj) {
 			i = true;
 			print ("exit ");
 		}

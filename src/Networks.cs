@@ -75,8 +75,8 @@ public class Networks : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only link, name, caption and redirect are escaped; description and score are inserted raw,
-	/// so an ampersand in them would split the query.
+	/// Link, name, caption, description with the score and redirect are each escaped, so an
+	/// ampersand in them stays in its own value.
 	/// </summary>
 	public void FButton()
 	{
@@ -85,17 +85,17 @@ public class Networks : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Localization") == 0)
 			Application.OpenURL ("http://www.facebook.com/dialog/feed?app_id=" + appId + "&link=" + WWW.EscapeURL (aplicationLink) + 
 				"&picture=http://caldara.example/css/LogoFace.png" + "&name=" + WWW.EscapeURL (_name) + "&caption=" + WWW.EscapeURL (caption) +
-				"&description=" +description + TotalLevels._totalNet + " points" 
+				"&description=" + WWW.EscapeURL (description + TotalLevels._totalNet + " points") 
 				+ "&redirect_uri=" + WWW.EscapeURL (redirectUri));
 		if (PlayerPrefs.GetInt ("Localization") == 1)
 			Application.OpenURL ("http://www.facebook.com/dialog/feed?app_id=" + appId + "&link=" + WWW.EscapeURL (aplicationLink) + 
 				"&picture=http://caldara.example/css/LogoFace.png"  + "&name=" + WWW.EscapeURL (_name) + "&caption=" + WWW.EscapeURL (captionRus) + 
-				"&description=" + descriptionRus + TotalLevels._totalNet + " очков" 
+				"&description=" + WWW.EscapeURL (descriptionRus + TotalLevels._totalNet + " очков") 
 				+ "&redirect_uri=" + WWW.EscapeURL (redirectUri));
 		if (PlayerPrefs.GetInt ("Localization") == 2)
 			Application.OpenURL ("http://www.facebook.com/dialog/feed?app_id=" + appId + "&link=" + WWW.EscapeURL (aplicationLink) + 
 				"&picture=http://caldara.example/css/LogoFace.png" + "&name=" + WWW.EscapeURL (_name) + "&caption=" + WWW.EscapeURL (captionSpa) + 
-				"&description=" + descriptionSpa + TotalLevels._totalNet + " puntos" 
+				"&description=" + WWW.EscapeURL (descriptionSpa + TotalLevels._totalNet + " puntos") 
 				+ "&redirect_uri=" + WWW.EscapeURL (redirectUri));
 
 	}

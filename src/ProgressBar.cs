@@ -96,6 +96,7 @@ public class ProgressBar : MonoBehaviour
 	/// </summary>
 	void CheckProgress()
 	{
+		i = 0;
 		_progress = PlayerPrefs.GetInt("Star1") + PlayerPrefs.GetInt("Star2") + PlayerPrefs.GetInt("Star3") + PlayerPrefs.GetInt("Star4") + PlayerPrefs.GetInt("Star5")
 		+ PlayerPrefs.GetInt("Star6") + PlayerPrefs.GetInt("Star7") + PlayerPrefs.GetInt("Star8") + PlayerPrefs.GetInt("Star9") + PlayerPrefs.GetInt("Star10")
 		+ PlayerPrefs.GetInt("CPlus");
@@ -363,7 +364,7 @@ public class ProgressBar : MonoBehaviour
 				MenuButton._event = true;
 				MenuButton._blurCam = false;
 
-				if (_progress4 >= 25f)
+				if (_progress5 < 25f)
 				{
 					_panelLevel[0].SetActive(true);
 					_panelLevel[1].SetActive(true);
