@@ -54,19 +54,19 @@ public class FinalPortal_10 : MonoBehaviour {
 
             int x = 2900;
 
-            // xz = 2900 - (scor - 100) = 3000 - scor. scor rises by 100 every 6 seconds, so a
+            // score = 2900 - (scor - 100) = 3000 - scor. scor rises by 100 every 6 seconds, so a
             // 13-second run has scor 200 and scores 2800.
-            int xz = x - (scor - 100);
-            if (xz <= 0)
+            int score = x - (scor - 100);
+            if (score <= 0)
             {
-                xz = 10;
+                score = 10;
             }
-            FinalPortal._scoreSocNet = xz;
-            _score.text = xz.ToString();
+            FinalPortal._scoreSocNet = score;
+            _score.text = score.ToString();
             // Only a better score replaces the stored best.
-            if (PlayerPrefs.GetInt("Score_10") < xz)
+            if (PlayerPrefs.GetInt("Score_10") < score)
             {
-                PlayerPrefs.SetInt("Score_10", xz);
+                PlayerPrefs.SetInt("Score_10", score);
             }
             // sc counts whole 6-second blocks, so sc <= 3 means under 24 seconds and earns three
             // stars.

@@ -60,22 +60,22 @@ public class FinalPortal_21 : MonoBehaviour
 
          // Same as 3000 - scor. scor grows by 100 every 6 s, so a hit at 30 s (scor 500) gives
          // 2500.
-         var s = 2900 - (scor - 100);
+         var score = 2900 - (scor - 100);
 
          // scor reaches 3000 after 30 steps (180 s). From then on the score is fixed at 10.
-         if(s <= 0)
+         if(score <= 0)
          {
-            s = 10; 
+            score = 10; 
          }
 
-         FinalPortal._scoreSocNet = s;
+         FinalPortal._scoreSocNet = score;
 
-         _score.text = s.ToString();
+         _score.text = score.ToString();
       
        // Only a better score is written, so a slower replay never lowers the best.
-       if(PlayerPrefs.GetInt("Score_21") < s)
+       if(PlayerPrefs.GetInt("Score_21") < score)
        {
-         PlayerPrefs.SetInt("Score_21", s);
+         PlayerPrefs.SetInt("Score_21", score);
        }
 
         // sc counts whole 6-second steps. 0–3 (under 24 s) gives 3 stars, 4–7 (under 48 s) gives

@@ -54,21 +54,21 @@ public class FinalPortal_27 : MonoBehaviour {
 
 			// This equals 3000 minus scor. For example, after 60 s scor is 1000, so the score is
 			// 2000.
-			int _scoreP = 2900 - (scor - 100);
+			int score = 2900 - (scor - 100);
 			// This only happens once scor reaches 3000, at 30 six-second steps (180 s). The result
 			// is then floored at 10.
-			if(_scoreP <= 0)
+			if(score <= 0)
 			{
-				_scoreP= 10;
+				score= 10;
 			}
-			FinalPortal._scoreSocNet =_scoreP; 
-			_score.text = _scoreP.ToString();
+			FinalPortal._scoreSocNet =score; 
+			_score.text = score.ToString();
 			
 				// Saved values only ever rise, so a slower replay keeps the earlier best.
-				if(PlayerPrefs.GetInt("Score_27") < _scoreP)
+				if(PlayerPrefs.GetInt("Score_27") < score)
 			{
 
-				PlayerPrefs.SetInt ("Score_27", _scoreP);
+				PlayerPrefs.SetInt ("Score_27", score);
 			}
 			// sc counts six-second steps. Up to 3 steps (under 24 s) earns three stars, 4 to 7
 			// earns two, and 8 or more earns one.

@@ -53,19 +53,19 @@ public class FinalPortal_38 : MonoBehaviour
             Hit.timeS = 1;
             // Equals 3000 - scor, so it loses 100 points every 6 seconds. At 0 s it is 3000, and
             // at 30 s it is 2500.
-            int v = (2900 - (scor - 100));
+            int score = (2900 - (scor - 100));
             // The score reaches zero once scor reaches 3000, after 180 s. It is then shown as 10.
-            if (v <= 0)
+            if (score <= 0)
             {
-                v = 10;
+                score = 10;
             }
-            FinalPortal._scoreSocNet = v;
-            _score.text = v.ToString();
+            FinalPortal._scoreSocNet = score;
+            _score.text = score.ToString();
             // A missing key reads as 0, so the first positive score is always saved. After that,
             // only a better score replaces it.
-            if (PlayerPrefs.GetInt("Score_38") < v)
+            if (PlayerPrefs.GetInt("Score_38") < score)
             {
-                PlayerPrefs.SetInt("Score_38", v);
+                PlayerPrefs.SetInt("Score_38", score);
             }
 
             // Exactly one branch runs. sc ≤ 3 means under 24 s, 4 to 7 means 24 to 47 s, and 8 or

@@ -51,21 +51,21 @@ public class FinalPortal_8 : MonoBehaviour
             Hit.timeS = 1;
             // scor grows by 100 every _n seconds, so a finish before the first step scores 3000,
             // and after 12 seconds (scor 200) it scores 2800.
-            int _score1 = (2900 - (scor - 100));
+            int score = (2900 - (scor - 100));
 
             // A result of zero or below, reached after 30 steps, drops to a floor of 10.
-            if (_score1 <= 0)
+            if (score <= 0)
             {
-                _score1 = 10;
+                score = 10;
             }
 
-            FinalPortal._scoreSocNet = _score1;
-            _score.text = "" + _score1;
+            FinalPortal._scoreSocNet = score;
+            _score.text = score.ToString();
 
             // Keeps the best score only; a lower replay score never overwrites it.
-            if (PlayerPrefs.GetInt("Score_8") < _score1)
+            if (PlayerPrefs.GetInt("Score_8") < score)
             {
-                PlayerPrefs.SetInt("Score_8", _score1);
+                PlayerPrefs.SetInt("Score_8", score);
             }
 
             // sc counts the same steps as scor, so with _n = 6 three stars need a finish within 23

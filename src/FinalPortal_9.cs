@@ -51,21 +51,21 @@ public class FinalPortal_9 : MonoBehaviour
             Hit.timeS = 1;
             // Finishing before the first 6-second step scores 3000; each later step takes off 100,
             // e.g. 2800 after 12 seconds.
-            int _score1 = (2900 - (scor - 100));
+            int score = (2900 - (scor - 100));
 
             // A result of zero or below is replaced by 10.
-            if (_score1 <= 0)
+            if (score <= 0)
             {
-                _score1 = 10;
+                score = 10;
             }
 
-            FinalPortal._scoreSocNet = _score1;
-            _score.text = "" + _score1;
+            FinalPortal._scoreSocNet = score;
+            _score.text = score.ToString();
 
             // Keeps the best score only.
-            if (PlayerPrefs.GetInt("Score_9") < _score1)
+            if (PlayerPrefs.GetInt("Score_9") < score)
             {
-                PlayerPrefs.SetInt("Score_9", _score1);
+                PlayerPrefs.SetInt("Score_9", score);
             }
 
             // With _n = 6, three stars need a finish within 23 seconds, two within 47, and one
