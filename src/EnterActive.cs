@@ -3,8 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// On its first frame this object moves to the bullet's PortalPosition._vector and holds rb
-/// kinematic. On a bullet hit its own box is off for 0.5 s, then ForceBullet.i re-arms portal
-/// jumps.
+/// kinematic. On a bullet hit its own box is off for 0.5 s, then ForceBullet.canJump re-arms
+/// portal jumps.
 /// </summary>
 public class EnterActive : MonoBehaviour {
 	//Positions
@@ -43,7 +43,7 @@ public class EnterActive : MonoBehaviour {
 		yield return new WaitForSeconds (0.5f);
 		_explosion.SetActive (false);
 		_box.enabled = true;
-		ForceBullet.i = true;
+		ForceBullet.canJump = true;
 	}
 
 	void Update ()

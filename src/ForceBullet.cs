@@ -1,16 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Static i gates portal jumps. A jump sets it false, and leaving a portal trigger other than the
-/// one it jumped from sets it true. This stops the landing portal from sending the ball straight back.
+/// Static canJump gates portal jumps. A jump sets it false, and leaving a portal trigger other than
+/// the one it jumped from sets it true. This stops the landing portal from sending the ball straight back.
 /// </summary>
 public class ForceBullet : MonoBehaviour {
 	public float _force;
 	private Rigidbody rb;
 	private Transform myTransform;
-	private GameObject obj;
+	private GameObject _jumpFrom;
 
-	public static bool i = true;
+	public static bool canJump = true;
 	private int x;
 	private Vector3 _vectorOP;
 	private Vector3 _vectorOP1;
@@ -74,7 +74,7 @@ public class ForceBullet : MonoBehaviour {
 	void OnTriggerEnter (Collider col)
 	{
 		// The trigger a jump starts from, whose exit must not reopen the lock.
-		if (i == true) obj = col.gameObject;
+		if (canJump == true) _jumpFrom = col.gameObject;
 		if (col.CompareTag ("FinalPortal")) {	
 			gameObject.SetActive (false);
 			_shadow.SetActive (false);
@@ -101,109 +101,103 @@ public class ForceBullet : MonoBehaviour {
 
 		// The partner portal is found by tag, so each portal tag must be on one object in the
 		// scene. The ball is pushed with force 900 along the partner's forward axis.
-		if (col.CompareTag ("OnePortal") && i == true) {
-			var ob = GameObject.FindGameObjectWithTag ("OnePortal1");
-			_vectorOP1 = ob.transform.position;
+		if (col.CompareTag ("OnePortal") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("OnePortal1");
+			_vectorOP1 = partner.transform.position;
 			myTransform.position = _vectorOP1;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
 			walls = 0;
-			i = false;
+			canJump = false;
 		}
-		if (col.CompareTag ("OnePortal1") && i == true) {
-			var ob1 = GameObject.FindGameObjectWithTag ("OnePortal");
-			_vectorOP = ob1.transform.position;
+		if (col.CompareTag ("OnePortal1") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("OnePortal");
+			_vectorOP = partner.transform.position;
 			myTransform.position = _vectorOP;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob1.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
-			i = false;
+			canJump = false;
 			walls = 0;
 		}
-		if (col.CompareTag ("TwoPortal") && i == true) {
-			var obj = GameObject.FindGameObjectWithTag ("TwoPortal1");
-			var vectorTP = obj.transform.position;
-			myTransform.position = vectorTP;
+		if (col.CompareTag ("TwoPortal") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("TwoPortal1");
+			myTransform.position = partner.transform.position;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (obj.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
 			walls = 0;
-			i = false;
+			canJump = false;
 		}
-		if (col.CompareTag ("TwoPortal1") && i == true) {
-			var ob = GameObject.FindGameObjectWithTag ("TwoPortal");
-			var vector = ob.transform.position;
-			myTransform.position = vector;
+		if (col.CompareTag ("TwoPortal1") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("TwoPortal");
+			myTransform.position = partner.transform.position;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
 			walls = 0;
-			i = false;
+			canJump = false;
 		}
-		if (col.CompareTag ("ThreePortal") && i == true) {
-			var ob1 = GameObject.FindGameObjectWithTag ("ThreePortal1");
-			var vector1 = ob1.transform.position;
-			myTransform.position = vector1;
+		if (col.CompareTag ("ThreePortal") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("ThreePortal1");
+			myTransform.position = partner.transform.position;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob1.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
 			walls = 0;
-			i = false;
+			canJump = false;
 		}
-		if (col.CompareTag ("ThreePortal1") && i == true) {
-			var ob1 = GameObject.FindGameObjectWithTag ("ThreePortal");
-			var vector1 = ob1.transform.position;
-			myTransform.position = vector1;
+		if (col.CompareTag ("ThreePortal1") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("ThreePortal");
+			myTransform.position = partner.transform.position;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob1.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
 			walls = 0;
-			i = false;
+			canJump = false;
 		}
 		// Unlike the other pairs, these two leave walls unchanged, so a wall hit before the jump
 		// still counts.
-		if (col.CompareTag ("FourPortal") && i == true) {
-			var ob1 = GameObject.FindGameObjectWithTag ("FourPortal1");
-			var vector1 = ob1.transform.position;
-			myTransform.position = vector1;
+		if (col.CompareTag ("FourPortal") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("FourPortal1");
+			myTransform.position = partner.transform.position;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob1.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
-			i = false;
+			canJump = false;
 		}
-		if (col.CompareTag ("FourPortal1") && i == true) {
-			var ob1 = GameObject.FindGameObjectWithTag ("FourPortal");
-			var vector = ob1.transform.position;
-			myTransform.position = vector;
+		if (col.CompareTag ("FourPortal1") && canJump == true) {
+			var partner = GameObject.FindGameObjectWithTag ("FourPortal");
+			myTransform.position = partner.transform.position;
 			rb.isKinematic = true;
 			
 			if (rb.isKinematic == true) {
 				rb.isKinematic = false;
-				rb.AddForce (ob1.transform.forward * 900);
+				rb.AddForce (partner.transform.forward * 900);
 			}
-			i = false;
+			canJump = false;
 		}
 
 		//Logic for Particle
@@ -229,8 +223,8 @@ public class ForceBullet : MonoBehaviour {
 		// one.
 		if ((col.CompareTag ("OnePortal") || col.CompareTag ("OnePortal1") || col.CompareTag ("TwoPortal") || 
 			col.CompareTag ("TwoPortal1") || col.CompareTag ("ThreePortal") || col.CompareTag ("ThreePortal1") ||
-			col.CompareTag ("FourPortal") || col.CompareTag ("FourPortal1")) && col.gameObject != obj) {
-			i = true;
+			col.CompareTag ("FourPortal") || col.CompareTag ("FourPortal1")) && col.gameObject != _jumpFrom) {
+			canJump = true;
 			print ("exit ");
 		}
 	}

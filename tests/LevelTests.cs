@@ -79,13 +79,13 @@ public class LevelTests : Play
 	{
 		Start (2);
 		Run ("tap 400 200");
-		ForceBullet.i = false;
+		ForceBullet.canJump = false;
 		Run ("enter Bullet EnterActive");
 		Assert.True (Shown ("EnterActive._explosion"));
 		Assert.False (Get<BoxCollider> ("EnterActive").enabled);
 		Run ("wait 0.5");
 		Assert.False (Shown ("EnterActive._explosion"));
-		Assert.True (ForceBullet.i);
+		Assert.True (ForceBullet.canJump);
 		Get<PortalExit> ("PortalExit")._destroyTime = 1;
 		Run ("exit Bullet PortalEnter");
 		Assert.Contains (Engine.objects, o => o.name == "PortalExit.bulletUp(Clone)");
