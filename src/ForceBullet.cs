@@ -81,8 +81,7 @@ public class ForceBullet : MonoBehaviour {
 
 			//Logic for score of Walls
 			if (walls == 1) {
-				int _walls = PlayerPrefs.GetInt ("Walls") + 1;
-				PlayerPrefs.SetInt ("Walls", _walls);
+				PlayerPrefs.SetInt ("Walls", PlayerPrefs.GetInt ("Walls") + 1);
 			}
 
 			// Reported only when the total equals 5 or 10 exactly, so each is sent once as the
