@@ -52,11 +52,9 @@ public class FinalPortal_10 : MonoBehaviour {
             Social.ReportProgress("ACHIEVEMENT_ID_PLACEHOLDER", 100.0f, (bool success) => {
             });
 
-            int x = 2900;
-
             // score = 2900 - (scor - 100) = 3000 - scor. scor rises by 100 every 6 seconds, so a
             // 13-second run has scor 200 and scores 2800.
-            int score = x - (scor - 100);
+            int score = 2900 - (scor - 100);
             if (score <= 0)
             {
                 score = 10;

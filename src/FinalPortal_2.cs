@@ -46,11 +46,9 @@ public class FinalPortal_2 : MonoBehaviour {
             StartCoroutine(WaitForMe());
 
             Hit.timeS = 1;            
-            int x = 2900;
-
-            // score = 3000 - scor. scor rises by 100 every 6 seconds, so a 13-second run has scor 200
-            // and scores 2800.
-            int score = x - (scor - 100);
+            // score = 3000 - scor. scor rises by 100 every 6 seconds, so a 13-second run has scor
+            // 200 and scores 2800.
+            int score = 2900 - (scor - 100);
             if (score <= 0)
             {
                 score = 10;
